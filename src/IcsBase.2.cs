@@ -108,7 +108,7 @@ namespace IcsBaseClass
 
         public byte[] getBaseCommand(byte ID, byte sc)     //汎用読み出しコマンド
         {
-            return ((new ArrayList() { (byte)((byte)MainCommands.READ + ID), (byte)sc }).ToArray(typeof(byte)) as byte[]);
+            return ((new ArrayList() { (byte)((byte)MainCommands.READ + ID), sc }).ToArray(typeof(byte)) as byte[]);
         }
 
         public byte[] SetSpeed(byte ID, params byte[] data)
@@ -145,7 +145,7 @@ namespace IcsBaseClass
         {
             // This frame reads the ID of whichever single servo is attached, so no ID goes into
             // the command byte.
-            return (new byte[] { (byte)0xFF, (byte)0, (byte)0, (byte)0 });
+            return (new byte[] { 0xFF, 0, 0, 0 });
         }
 
         public byte[] SetId(byte ID)
@@ -161,7 +161,7 @@ namespace IcsBaseClass
         {
             // Addition binds tighter than &, so the mask applies to the sum; e.g. data1 0x0A,
             // data2 0x05, sf 4 gives 0xA5.
-            return (byte)((data1 << sf) + data2 & (byte)0xff);
+            return (byte)((data1 << sf) + data2 & 0xff);
         }
 
         public int intJoint(byte data1, byte data2, byte data3, byte data4)

@@ -511,7 +511,6 @@ namespace IcsBaseClass
             set
             {
                 initialCheck();
-                value = (byte)(value & 0xff);
                 eepromData[14] = (byte)(value >> 4);
                 eepromData[15] = (byte)(value & 0x0f);
             }
@@ -668,7 +667,7 @@ namespace IcsBaseClass
             /// The numeric value is cast to byte and sent as the subcommand, so it must not be
             /// renumbered.
             /// </summary>
-            Current = (byte)3,
+            Current = 3,
         }
         #endregion
         #region "コマンド作成"
@@ -700,8 +699,8 @@ namespace IcsBaseClass
             /// These numbers are cast to byte and sent as subcommands, so they must not be
             /// renumbered. Current keeps the same code as in Ics3SubCommands.
             /// </summary>
-            Current = (byte)3,
-            Temperature = (byte)4,
+            Current = 3,
+            Temperature = 4,
         }
         #endregion
         #region "コマンド作成"
