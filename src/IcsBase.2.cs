@@ -166,13 +166,9 @@ namespace IcsBaseClass
 
         public int intJoint(byte data1, byte data2, byte data3, byte data4)
         {
-            byte hh = data1;
-            int hm = data2;
-            int lm = data3;
-            int ll = data4;
             // Joins four 4-bit values, high first; e.g. 1,2,3,4 gives 0x1234. Higher bits in an
             // input overlap the next value.
-            return (((hh) << 0x0c) + ((hm) << 8) + ((lm) << 4) + (ll));
+            return (data1 << 0x0c) + (data2 << 8) + (data3 << 4) + data4;
         }
 
         public void dataInitialize(int number)

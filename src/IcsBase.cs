@@ -400,9 +400,9 @@ namespace IcsBaseClass
                     value = 254;
                 // Only even gains are stored. After the 2..254 clamp an odd value drops by one, so
                 // 7 becomes 6 and 255 becomes 254.
-                if (((value) % 2) == 1)
+                if (value % 2 == 1)
                 {
-                    (value)--;
+                    value--;
                 }
 
                 eepromData[2] = (byte)(value >> 4);
@@ -675,7 +675,7 @@ namespace IcsBaseClass
         /// <summary>
         /// Builds a write command with subcommand 3 and the single data byte.
         /// </summary>
-        public byte[] SetCurrent(byte ID, byte data) { return (setCommand(ID, Ics3SubCommands.Current, (data))); }
+        public byte[] SetCurrent(byte ID, byte data) { return (setCommand(ID, Ics3SubCommands.Current, data)); }
         public byte[] GetCurrent(byte ID) { return (getCommand(ID, Ics3SubCommands.Current)); }
 
         #endregion
@@ -718,9 +718,9 @@ namespace IcsBaseClass
         /// <summary>
         /// Builds a write command with subcommand 4 and the single data byte.
         /// </summary>
-        public byte[] SetTemperature(byte ID, byte data) { return (setCommand(ID, Ics3_5SubCommands.Temperature, (data))); }
+        public byte[] SetTemperature(byte ID, byte data) { return (setCommand(ID, Ics3_5SubCommands.Temperature, data)); }
         public byte[] GetTemperature(byte ID) { return (getCommand(ID, Ics3_5SubCommands.Temperature)); }
-        public byte[] SetCurrent(byte ID, byte data) { return (setCommand(ID, Ics3_5SubCommands.Current, (data))); }
+        public byte[] SetCurrent(byte ID, byte data) { return (setCommand(ID, Ics3_5SubCommands.Current, data)); }
         public byte[] GetCurrent(byte ID) { return (getCommand(ID, Ics3_5SubCommands.Current)); }
 
         #endregion
@@ -914,8 +914,7 @@ namespace IcsBaseClass
         {
             get
             {
-                int temp = 0;
-                temp = eepromData[16] << 12;
+                int temp = eepromData[16] << 12;
                 temp += eepromData[17] << 8;
                 temp += eepromData[18] << 4;
                 temp += eepromData[19] & 0x0f;
@@ -945,8 +944,7 @@ namespace IcsBaseClass
         {
             get
             {
-                int temp = 0;
-                temp = eepromData[20] << 12;
+                int temp = eepromData[20] << 12;
                 temp += eepromData[21] << 8;
                 temp += eepromData[22] << 4;
                 temp += eepromData[23] & 0x0f;
