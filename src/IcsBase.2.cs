@@ -13,7 +13,7 @@ namespace IcsBaseClass
         private byte baudrate;
         private byte id;
 
-        public System.Collections.Generic.List<byte> eepromData = new System.Collections.Generic.List<byte>();
+        public List<byte> eepromData = new List<byte>();
         #region Enums
 
         public enum MainCommands : byte
